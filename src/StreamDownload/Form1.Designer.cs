@@ -192,7 +192,7 @@ namespace M3U8
             dataGridViewCellStyle3.SelectionBackColor = System.Drawing.Color.White;
             dataGridViewCellStyle3.SelectionForeColor = System.Drawing.Color.Black;
             this.dg_Task.RowsDefaultCellStyle = dataGridViewCellStyle3;
-            this.dg_Task.RowTemplate.Height = 15;
+            this.dg_Task.RowTemplate.Height = 20;
             this.dg_Task.RowTemplate.ReadOnly = true;
             this.dg_Task.RowTemplate.Resizable = System.Windows.Forms.DataGridViewTriState.False;
             this.dg_Task.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
@@ -238,7 +238,7 @@ namespace M3U8
             dataGridViewCellStyle5.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
             this.dg_DownLoad.RowHeadersDefaultCellStyle = dataGridViewCellStyle5;
             this.dg_DownLoad.RowHeadersVisible = false;
-            this.dg_DownLoad.RowTemplate.Height = 15;
+            this.dg_DownLoad.RowTemplate.Height = 20;
             this.dg_DownLoad.RowTemplate.ReadOnly = true;
             this.dg_DownLoad.RowTemplate.Resizable = System.Windows.Forms.DataGridViewTriState.False;
             this.dg_DownLoad.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;

@@ -56,7 +56,7 @@ namespace M3U8
 
             taskMq.Enqueue(task);
             taskList.Add(task);
-            dg_Task.DataSource = new object();
+            dg_Task.DataSource = null;
             dg_Task.DataSource = taskList;
             dg_Task.Refresh();
         }
@@ -96,7 +96,7 @@ namespace M3U8
                     this.Invoke((InvokeHandler)(() =>
                     {
                         task.Status = "执行中...";
-                        dg_Task.DataSource = new object();
+                        dg_Task.DataSource = null;
                         dg_Task.DataSource = taskList;
                     }));
                     //临时目录
