@@ -20,7 +20,7 @@ namespace M3U8
         private static int downCount = 50; //同时下载
         private static string tempPath;//临时目录
         private static int totalCount = 0;//总个数
-        private static string outputPath = Application.StartupPath + "\\output\\"; //输出文件地址
+        private static string outputPath = Path.Combine(Application.StartupPath, "output") + Path.DirectorySeparatorChar; //输出文件地址
         private static ConcurrentQueue<Data> downLoadMq = new ConcurrentQueue<Data>(); //消息队列  
         private static ConcurrentQueue<Task> taskMq = new ConcurrentQueue<Task>(); //消息队列  
         private static ConcurrentQueue<int> runThreadCount = new ConcurrentQueue<int>();//正在运行的线程个数
@@ -88,19 +88,19 @@ namespace M3U8
                 {
                     this.Log("任务ID：" + task.TaskID);
                     this.Log(task.TaskID == task.TaskName ? "" : "任务名称：" + task.TaskName);
-                    pb_downLoad.Value = 0;
                     downThreadCount = new ConcurrentQueue<int>();
                     totalCount = 0;
-                    lab_pb.Text = 0 + "%";
 
                     this.Invoke((InvokeHandler)(() =>
                     {
+                        pb_downLoad.Value = 0;
+                        lab_pb.Text = 0 + "%";
                         task.Status = "执行中...";
                         dg_Task.DataSource = null;
                         dg_Task.DataSource = taskList;
                     }));
                     //临时目录
-                    tempPath = outputPath.Replace("output", "tempPath") + task.TaskID + "\\";
+                    tempPath = outputPath.Replace("output", "tempPath") + task.TaskID + Path.DirectorySeparatorChar;
                     Directory.CreateDirectory(tempPath);
                     Directory.CreateDirectory(outputPath);
 
@@ -313,9 +313,9 @@ namespace M3U8
             Process p = new Process();
 
             //exe的绝对路径
-            p.StartInfo.FileName = Application.StartupPath + "\\ffmpeg.exe";
+            p.StartInfo.FileName = Path.Combine(Application.StartupPath, "ffmpeg.exe");
             //cmd命令
-            var cmd = " -allowed_extensions ALL -i " + QuoteArg(tempPath + "xy.xy") + " -c copy " + QuoteArg(filePath) + " -y";
+            var cmd = " -allowed_extensions ALL -extension_picky 0 -i " + QuoteArg(tempPath + "xy.xy") + " -c copy " + QuoteArg(filePath) + " -y";
             p.StartInfo.Arguments = cmd;
 
             //上 面几行是写CMD命令
@@ -345,7 +345,7 @@ namespace M3U8
             Process p = new Process();
 
             //exe的绝对路径
-            p.StartInfo.FileName = Application.StartupPath + "\\aria2c.exe";
+            p.StartInfo.FileName = Path.Combine(Application.StartupPath, "aria2c.exe");
             //cmd命令
             var cmd = " -c -o " + QuoteArg(fileName) + " " + QuoteArg(url);
             p.StartInfo.Arguments = cmd;
@@ -433,7 +433,7 @@ namespace M3U8
         public void Log(string msg)
         {
             if (!string.IsNullOrWhiteSpace(msg))
-                this.txt_Msg.AppendText($"[{DateTime.Now.ToString("HH:mm")}]{msg}\r\n");
+                this.Invoke((InvokeHandler)(() => this.txt_Msg.AppendText($"[{DateTime.Now.ToString("HH:mm")}]{msg}\r\n")));
         }
 
         private void btn_Clean_Click(object sender, EventArgs e)
