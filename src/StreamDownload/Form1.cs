@@ -494,6 +494,8 @@ namespace M3U8
 
         private void btn_SaveSetUp_Click(object sender, EventArgs e)
         {
+            if (int.TryParse(txt_downLoadCount.Text.Trim(), out int count) && count > 0)
+                downCount = count;
             MessageBox.Show("设置成功");
         }
 
