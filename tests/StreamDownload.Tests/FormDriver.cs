@@ -86,12 +86,12 @@ namespace M3U8.Tests
         }
 
         //等待日志出现 times 次 text
-        public void WaitForLog(string text, int times = 1, int seconds = 60)
+        public void WaitForLog(string text, int times = 1)
         {
             var sw = Stopwatch.StartNew();
             while (Log.Split(new[] { text }, StringSplitOptions.None).Length <= times)
             {
-                Assert.True(sw.Elapsed.TotalSeconds < seconds, "等待日志超时: " + text + "\n" + Log);
+                Assert.True(sw.Elapsed.TotalSeconds < 60, "等待日志超时: " + text + "\n" + Log);
                 Thread.Sleep(50);
             }
         }
