@@ -74,7 +74,7 @@ namespace M3U8
         #region 下载M3U8
         public void GGG(string url, string key, out string newUrl)
         {
-            newUrl = url.Replace(url.Substring(url.LastIndexOf('/') + 1), key);
+            newUrl = new Uri(new Uri(url), key).AbsoluteUri;
         }
 
         //下载M3U8 多个切片
@@ -146,7 +146,7 @@ namespace M3U8
                                     V.RESOLUTION = n[1];
                                 }
                             }
-                            GGG(task.M3U8Url, lines[++i].Replace("//", "/"), out string newUrl);
+                            GGG(task.M3U8Url, lines[++i], out string newUrl);
                             V.M3U8Url = newUrl;
                             VList.Add(V);
                         }
@@ -195,7 +195,7 @@ namespace M3U8
                         foreach (var tsUrl in tsUrls)
                         {
                             //构建URl
-                            var nextUrl = dowloadUrl.Replace("index.m3u8", tsUrl);
+                            GGG(dowloadUrl, tsUrl, out string nextUrl);
                             //重新构建文件名
                             var showName = number + ".xy";
                             //构建Data
@@ -479,7 +479,7 @@ namespace M3U8
                 var attr = keyFileStr.Replace(prefixKey, "").Split(',');
                 foreach (var item in attr)
                 {
-                    var n = item.Split('=');
+                    var n = item.Split(new[] { '=' }, 2);
                     if (!keyValues.ContainsKey(n[0]))
                     {
                         keyValues.Add(n[0], n[1].Replace("\"", ""));

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -18,7 +19,9 @@ namespace M3U8.Tests
             {
                 hls.Write("master.m3u8", "#EXTM3U\n" +
                     "#EXT-X-STREAM-INF:PROGRAM-ID=1,BANDWIDTH=150000,RESOLUTION=32x24\nlow/index.m3u8\n" +
-                    "#EXT-X-STREAM-INF:PROGRAM-ID=1,BANDWIDTH=800000,RESOLUTION=64x48\nvid/index.m3u8\n");
+                    "#EXT-X-STREAM-INF:PROGRAM-ID=1,BANDWIDTH=800000,RESOLUTION=64x48\n" + hls.Url + "vid/index.m3u8\n");
+                var playlist = File.ReadAllText(Path.Combine(hls.Root, "vid", "index.m3u8"));
+                hls.Write("vid/play.m3u8", playlist.Replace("URI=\"key.key\"", "URI=\"key.key?token=abc=\""));
                 var mp4 = Path.Combine(OutputDir, "合并视频.mp4");
                 var second = Path.Combine(OutputDir, "second.mp4");
                 File.Delete(mp4);
@@ -27,7 +30,7 @@ namespace M3U8.Tests
                 ui.ClickAndAnswerOk("btn_Clean");
 
                 ui.AddTask(hls.Url + "master.m3u8", "合并视频");
-                ui.AddTask(hls.Url + "vid/index.m3u8", "second");
+                ui.AddTask(hls.Url + "vid/play.m3u8", "second");
                 ui.Click("btn_Start");
                 ui.WaitForLog("执行结束", 2);
 
@@ -35,6 +38,7 @@ namespace M3U8.Tests
                 Assert.True(new FileInfo(second).Length > 0);
                 Assert.Equal(tempsBefore, Directory.GetDirectories(TempRoot).Length);
                 Assert.Contains("/vid/key.key", hls.Requests);
+                Assert.Contains("/vid/key.key?token=abc=", hls.Requests);
                 Assert.Contains("/vid/seg002.ts", hls.Requests);
                 Assert.DoesNotContain("/low/index.m3u8", hls.Requests);
                 Assert.Equal("100%", ui.OnUi(() => ui.Get<Label>("lab_pb").Text));
@@ -63,6 +67,8 @@ namespace M3U8.Tests
                 ui.WaitForLog("执行结束");
                 Assert.Contains("key文件路径无效：../evil.key", ui.Log);
                 Assert.DoesNotContain(hls.Requests, r => r.Contains("evil"));
+                //失败的任务留下临时目录,任务ID是秒级时间戳:等过这一秒,新任务不会用到同一个目录
+                Thread.Sleep(1000);
             }
         }
     }

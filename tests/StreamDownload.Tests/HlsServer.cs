@@ -10,7 +10,7 @@ using System.Windows.Forms;
 namespace M3U8.Tests
 {
     /// <summary>
-    /// 测试用 HLS 源: 用 ffmpeg 现场生成加密切片,HttpListener 在 127.0.0.1 上提供目录内文件,并记下请求过的路径
+    /// 测试用 HLS 源: 用 ffmpeg 现场生成加密切片,HttpListener 在 127.0.0.1 上提供目录内文件,并记下请求过的路径和查询
     /// </summary>
     public sealed class HlsServer : IDisposable
     {
@@ -52,7 +52,7 @@ namespace M3U8.Tests
                 try { ctx = listener.GetContext(); }
                 catch (Exception) { return; }
                 var path = ctx.Request.Url.AbsolutePath;
-                Requests.Add(path);
+                Requests.Add(ctx.Request.Url.PathAndQuery);
                 var file = Path.Combine(Root, path.TrimStart('/'));
                 if (File.Exists(file))
                 {
