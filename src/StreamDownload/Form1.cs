@@ -251,11 +251,14 @@ namespace M3U8
                     this.dataBindingSource.DataSource = downLoadList;
                     this.dg_DownLoad.Refresh();
                 }));
-                DownLoadAria2c(data.TsShowName, data.TsDownLoadUrl);
+                var ok = DownLoadAria2c(data.TsShowName, data.TsDownLoadUrl);
+                if (!ok)
+                    this.Log("分片下载失败：" + data.TsName);
                 this.Invoke((InvokeHandler)(() =>
                 {
                     downLoadList.RemoveAll(r => r.TsShowName == data.TsShowName);
-                    downThreadCount.Enqueue(1);
+                    if (ok)
+                        downThreadCount.Enqueue(1);
                     this.pb_downLoad.Value = (int)(downThreadCount.Count() * 1.0000 / (totalCount * 1.000) * 100);
                     lab_pb.Text = this.pb_downLoad.Value + "%";
                     this.dataBindingSource.DataSource = downLoadList;
@@ -275,8 +278,13 @@ namespace M3U8
                     this.dg_Task.Refresh();
                 }));
 
-                this.Log("下载结束,开始合并");
-                ToMergeVideo(task.TaskName + ".mp4");
+                if (downThreadCount.Count() == totalCount)
+                {
+                    this.Log("下载结束,开始合并");
+                    ToMergeVideo(task.TaskName + ".mp4");
+                }
+                else
+                    this.Log("有分片下载失败,不合并");
                 this.Log("执行结束 \r\n ");
 
                 Control.CheckForIllegalCrossThreadCalls = false;
@@ -360,11 +368,12 @@ namespace M3U8
             p.Start(); //启动进程
             p.BeginErrorReadLine();
             p.WaitForExit();//等待CMD执行结束 如果程序不停止就死了
+            var exitCode = p.ExitCode;
             p.Close();
             p.Dispose();
 
-            //判断文件是否存在
-            if (File.Exists(tempPath + fileName))
+            //判断是否下载完整且文件存在
+            if (exitCode == 0 && File.Exists(tempPath + fileName))
                 return true;
             else
                 return false;

@@ -46,7 +46,7 @@ namespace M3U8.Tests
         }
 
         [Fact]
-        public void StartAllRefusesNonM3U8AndKeyOutsideTempFolder()
+        public void StartAllRefusesNonM3U8KeyOutsideTempFolderAndBrokenSegment()
         {
             using (var hls = new HlsServer())
             using (var ui = new FormDriver())
@@ -67,7 +67,17 @@ namespace M3U8.Tests
                 ui.WaitForLog("执行结束");
                 Assert.Contains("key文件路径无效：../evil.key", ui.Log);
                 Assert.DoesNotContain(hls.Requests, r => r.Contains("evil"));
+
+                File.Copy(Path.Combine(hls.Root, "vid", "seg001.ts"), Path.Combine(hls.Root, "vid", "cut001.ts"));
+                hls.Write("vid/broken.m3u8", playlist.Replace("seg001.ts", "cut001.ts"));
+                File.Delete(Path.Combine(OutputDir, "cut.mp4"));
                 //失败的任务留下临时目录,任务ID是秒级时间戳:等过这一秒,新任务不会用到同一个目录
+                Thread.Sleep(1000);
+                ui.AddTask(hls.Url + "vid/broken.m3u8", "cut");
+                ui.Click("btn_Start");
+                ui.WaitForLog("执行结束", 2);
+                Assert.Contains("分片下载失败：cut001.ts", ui.Log);
+                Assert.False(File.Exists(Path.Combine(OutputDir, "cut.mp4")));
                 Thread.Sleep(1000);
             }
         }

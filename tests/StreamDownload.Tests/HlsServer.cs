@@ -10,7 +10,8 @@ using System.Windows.Forms;
 namespace M3U8.Tests
 {
     /// <summary>
-    /// 测试用 HLS 源: 用 ffmpeg 现场生成加密切片,HttpListener 在 127.0.0.1 上提供目录内文件,并记下请求过的路径和查询
+    /// 测试用 HLS 源: 用 ffmpeg 现场生成加密切片,HttpListener 在 127.0.0.1 上提供目录内文件,并记下请求过的路径和查询;
+    /// 文件名含 cut 的只发一半就断开
     /// </summary>
     public sealed class HlsServer : IDisposable
     {
@@ -58,7 +59,12 @@ namespace M3U8.Tests
                 {
                     var bytes = File.ReadAllBytes(file);
                     ctx.Response.ContentLength64 = bytes.Length;
-                    ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                    ctx.Response.OutputStream.Write(bytes, 0, path.Contains("cut") ? bytes.Length / 2 : bytes.Length);
+                    if (path.Contains("cut"))
+                    {
+                        ctx.Response.Abort();
+                        continue;
+                    }
                 }
                 else
                 {
