@@ -27,6 +27,8 @@ namespace M3U8
         private static ConcurrentQueue<int> downThreadCount = new ConcurrentQueue<int>();//已经完成的个数
         private static List<Data> downLoadList = new List<Data>();//队列对应list
         private static List<Task> taskList = new List<Task>();//队列对应list
+        private static bool isRunning = false;//是否有任务在执行
+        private static object runLock = new object();//取任务和改isRunning时加锁
 
         private delegate void InvokeHandler();
 
@@ -63,6 +65,13 @@ namespace M3U8
 
         private void btn_Start_Click(object sender, EventArgs e)
         {
+            //已有任务在执行时,队列中的任务会在它之后依次执行
+            lock (runLock)
+            {
+                if (isRunning)
+                    return;
+                isRunning = true;
+            }
             Control.CheckForIllegalCrossThreadCalls = false;
             var t = new System.Threading.Thread(DownLoad);
             t.IsBackground = true;
@@ -81,7 +90,11 @@ namespace M3U8
         public void DownLoad()
         {
             Task task;
-            taskMq.TryDequeue(out task);
+            lock (runLock)
+            {
+                taskMq.TryDequeue(out task);
+                isRunning = task != null;
+            }
             if (task != null)
             {
                 try
@@ -117,6 +130,7 @@ namespace M3U8
                         if (!lines[0].Equals("#EXTM3U"))
                         {
                             flag = false;
+                            isRunning = false;
                             Log("此链接不是M3U8文件");
                             break;
                         }
@@ -215,6 +229,7 @@ namespace M3U8
                         }));
                         this.Log("启动下载,左侧查看状态");
                         var Threads = new System.Threading.Thread[downLoadList.Count >= downCount ? downCount : downLoadList.Count()];
+                        isRunning = Threads.Length > 0;
 
                         for (int i = 0; i < Threads.Length; i++)
                         {
@@ -227,6 +242,7 @@ namespace M3U8
                 }
                 catch (Exception ex)
                 {
+                    isRunning = false;
                     this.Log(ex.Message);
                 }
             }

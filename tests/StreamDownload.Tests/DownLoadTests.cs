@@ -32,6 +32,7 @@ namespace M3U8.Tests
                 ui.AddTask(hls.Url + "master.m3u8", "合并视频");
                 ui.AddTask(hls.Url + "vid/play.m3u8", "second");
                 ui.Click("btn_Start");
+                ui.Click("btn_Start");
                 ui.WaitForLog("执行结束", 2);
 
                 Assert.True(new FileInfo(mp4).Length > 0);
