@@ -59,8 +59,9 @@ namespace M3U8.Tests
                 {
                     var bytes = File.ReadAllBytes(file);
                     ctx.Response.ContentLength64 = bytes.Length;
-                    ctx.Response.OutputStream.Write(bytes, 0, path.Contains("cut") ? bytes.Length / 2 : bytes.Length);
-                    if (path.Contains("cut"))
+                    var cut = path.Contains("cut");
+                    ctx.Response.OutputStream.Write(bytes, 0, cut ? bytes.Length / 2 : bytes.Length);
+                    if (cut)
                     {
                         ctx.Response.Abort();
                         continue;
