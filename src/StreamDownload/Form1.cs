@@ -81,9 +81,9 @@ namespace M3U8
         #endregion
 
         #region 下载M3U8
-        public void GGG(string url, string key, out string newUrl)
+        public void GetFullUrl(string url, string relativeUrl, out string newUrl)
         {
-            newUrl = new Uri(new Uri(url), key).AbsoluteUri;
+            newUrl = new Uri(new Uri(url), relativeUrl).AbsoluteUri;
         }
 
         //下载M3U8 多个切片
@@ -160,7 +160,7 @@ namespace M3U8
                                     V.RESOLUTION = n[1];
                                 }
                             }
-                            GGG(task.M3U8Url, lines[++i], out string newUrl);
+                            GetFullUrl(task.M3U8Url, lines[++i], out string newUrl);
                             V.M3U8Url = newUrl;
                             VList.Add(V);
                         }
@@ -189,15 +189,15 @@ namespace M3U8
                         var fileStr = File.ReadAllText(FilePath);
 
                         //取出key--有过期时间的用此方法，无过期时间的固定的key，可以直接下载
-                        GetM3U8SingleAttr(fileStrs, "#EXT-X-KEY:", "URI", out string k);
-                        if (!string.IsNullOrWhiteSpace(k))
+                        GetM3U8SingleAttr(fileStrs, "#EXT-X-KEY:", "URI", out string keyUri);
+                        if (!string.IsNullOrWhiteSpace(keyUri))
                         {
                             this.Log("开始下载key文件");
-                            GGG(dowloadUrl, k, out string ksss);
-                            if (IsInTempPath(k))
-                                DownLoadAria2c(k, ksss);
+                            GetFullUrl(dowloadUrl, keyUri, out string keyUrl);
+                            if (IsInTempPath(keyUri))
+                                DownLoadAria2c(keyUri, keyUrl);
                             else
-                                this.Log("key文件路径无效：" + k);
+                                this.Log("key文件路径无效：" + keyUri);
                         }
 
                         //去拿到ts的URL
@@ -209,7 +209,7 @@ namespace M3U8
                         foreach (var tsUrl in tsUrls)
                         {
                             //构建URl
-                            GGG(dowloadUrl, tsUrl, out string nextUrl);
+                            GetFullUrl(dowloadUrl, tsUrl, out string nextUrl);
                             //重新构建文件名
                             var showName = number + ".xy";
                             //构建Data
