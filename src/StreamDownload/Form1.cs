@@ -282,7 +282,7 @@ namespace M3U8
                 }));
             }
             //退出线程去掉一个线程记录
-            runThreadCount.TryDequeue(out int o);
+            runThreadCount.TryDequeue(out _);
 
             //当队列为空 并且 已执行线程数==0 
             if (downLoadMq.IsEmpty && runThreadCount.Count() == 0)
@@ -448,7 +448,7 @@ namespace M3U8
         {
             var t = DateTime.Now;
             t = t.ToUniversalTime();
-            return (t.Ticks - new DateTime(1970, 1, 1, 0, 0, 0, 0).Ticks) / 10000000;
+            return (t.Ticks - new DateTime(1970, 1, 1, 0, 0, 0, 0).Ticks) / TimeSpan.TicksPerSecond;
         }
 
         /// <summary>
@@ -485,7 +485,7 @@ namespace M3U8
             {
                 try
                 {
-                    double d = double.Parse(((TextBox)sender).Text + e.KeyChar.ToString());
+                    double.Parse(((TextBox)sender).Text + e.KeyChar.ToString());
                 }
                 catch
                 {
